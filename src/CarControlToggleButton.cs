@@ -15,27 +15,14 @@ public class CarControlToggleButton : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		// The value is incremented before the panel is chosen, so an inspector value of 0 shows
-		// the PC panel and 1 shows touch. With 3 or more, no panel changes.
-		controlmode++;
+		// Starts from the control chosen in the menu (1 simple, 2 touch, 3 tilt; tilt when none),
+		// one step back, so that OnClick's step sets that panel and the controller's mode together.
+		controlmode = PlayerPrefs.GetInt(GameData.PREFS_GAME_CONTROL, GameData.CTRL_TILT) - 1;
 		if(vehType == VehType.FourWheeler)
 			vehController = GameObject.FindGameObjectWithTag("Player").GetComponent<VehicleControl>();
 		else if(vehType == VehType.TwoWheeler)
 			bikeController = GameObject.FindGameObjectWithTag("Player").GetComponent<BikeControl>();
-		// Start only switches panels; the controller's controlMode is set only on click.
-		if (controlmode == 1) {
-			PanelPC.SetActive(true);
-			PanelTilt.SetActive(false);
-			PanelTouch.SetActive(false);
-		} else if (controlmode == 2) {
-			PanelPC.SetActive(false);
-			PanelTilt.SetActive(false);
-			PanelTouch.SetActive(true);
-		} else if (controlmode == 3) {
-			PanelPC.SetActive(false);
-			PanelTilt.SetActive(true);
-			PanelTouch.SetActive(false);
-		}
+		OnClick();
 	}
 
 	void OnClick() {

@@ -134,13 +134,8 @@ public class GarageManager : MonoBehaviour
 			curVehProp.vehMaterial.mainTexture	=	curVehProp.vehTextures[currentColorId - 1];
 		}
 
-		// Rebuilds the whole saved array from each prefab's colorId, then writes only the current
-		// vehicle's slot.
-		int[] savedColors		=	new int[PlayerVehicles.Length]; 
-		for(int i=0;i<PlayerVehicles.Length;i++)
-		{
-			savedColors[i] = PlayerVehicles[i].GetComponent<MyVehicleProp>().colorId;
-		}
+		// Writes only the current vehicle's slot of the saved array.
+		int[] savedColors		=	PlayerPrefsX.GetIntArray(GameData.PREFS_VEH_COLOR);
 		savedColors[currentVehId - 1]	=	currentColorId;
 		PlayerPrefsX.SetIntArray(GameData.PREFS_VEH_COLOR, savedColors);
 	}
@@ -161,11 +156,7 @@ public class GarageManager : MonoBehaviour
 			curVehProp.vehMaterial.mainTexture	=	curVehProp.vehTextures[currentColorId - 1];
 		}
 		
-		int[] savedColors		=	new int[PlayerVehicles.Length]; 
-		for(int i=0;i<PlayerVehicles.Length;i++)
-		{
-			savedColors[i] = PlayerVehicles[i].GetComponent<MyVehicleProp>().colorId;
-		}
+		int[] savedColors		=	PlayerPrefsX.GetIntArray(GameData.PREFS_VEH_COLOR);
 		savedColors[currentVehId - 1]	=	currentColorId;
 		PlayerPrefsX.SetIntArray(GameData.PREFS_VEH_COLOR, savedColors);
 	}

@@ -6,7 +6,9 @@ public class HomeButton : MonoBehaviour {
 
 	void OnClick() {
 
-		// Loads the scene named in the inspector through Mad Level Manager.
+		// Unfreezes a paused level, as RestartButton does, then loads the scene named in the
+		// inspector through Mad Level Manager.
+		Time.timeScale = 1;
 		MadLevelManager.MadLevel.LoadLevelByName (LevelName);
 
 	}
