@@ -12,8 +12,7 @@ public class RateMeManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		// -1 equals SleepTimeout.NeverSleep, which keeps the screen awake.
-		Screen.sleepTimeout 				= -1;
+		Screen.sleepTimeout 				= SleepTimeout.NeverSleep;
 		Application.targetFrameRate 		= 60;
 
 		int isRated					=	PlayerPrefs.GetInt(GameData.PREFS_IS_RATED, 0);
