@@ -9,7 +9,7 @@ public class OuterObstacleObj : MonoBehaviour {
 
 	void OnTriggerEnter (Collider col)
 	{
-		if (col.GetComponent<Collider> ().CompareTag ("veh_body")) {
+		if (col.CompareTag ("veh_body")) {
 			// Contact with veh_body fails the level only once RCCCarControllerV2.isReady is set.
 			if(RCCCarControllerV2.isReady){
 				logicController.GetComponent<GarredexRCC4WCarManager> ().LevelFailed ();
