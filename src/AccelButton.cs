@@ -42,7 +42,7 @@ public class AccelButton : MonoBehaviour {
 			mNextClick = Time.realtimeSinceStartup + interval;
 			Accel ();
 		}
-		else
+		else if (!mIsPressed)
 		{
 			Deccel();
 		} 

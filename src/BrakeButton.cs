@@ -39,7 +39,7 @@ public class BrakeButton : MonoBehaviour {
 			mNextClick = Time.realtimeSinceStartup + interval;
 			Brake ();
 		}
-		else
+		else if (!mIsPressed)
 		{
 			Release();
 		}

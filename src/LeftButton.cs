@@ -58,7 +58,7 @@ public static bool mIsPressed = false;
             mNextClick = Time.realtimeSinceStartup + interval;
             Steer();
         }
-        else if(!RightButton.mIsPressed)
+        else if(!mIsPressed && !RightButton.mIsPressed)
         {
             Reset();
         }

@@ -34,7 +34,7 @@ public class NOSButton : MonoBehaviour {
 			mNextClick = Time.realtimeSinceStartup + interval;
 			ApplyNOS ();
 		}
-		else
+		else if (!mIsPressed)
 		{
 			Release();
 		}

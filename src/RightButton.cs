@@ -44,7 +44,7 @@ public class RightButton : MonoBehaviour {
 			mNextClick = Time.realtimeSinceStartup + interval;
 			Steer ();
 		}
-		else if(!LeftButton.mIsPressed)
+		else if(!mIsPressed && !LeftButton.mIsPressed)
 		{
 			Reset();
 		}

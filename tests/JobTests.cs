@@ -319,6 +319,13 @@ public class JobTests {
 		Assert.Equal((1f, true, -1f, true), (Controls.accelForward, Controls.handBrake, Controls.steer, Controls.shift));
 		Run("release Accel", "release Brake", "release Left", "release NOS");
 		Assert.Equal((0f, false, 0f, false), (Controls.accelForward, Controls.handBrake, Controls.steer, Controls.shift));
+		// Frames before the repeat is due keep the held input.
+		Find("Accel").GetComponent<AccelButton>().delay = Find("Brake").GetComponent<BrakeButton>().delay = Find("NOS").GetComponent<NOSButton>().delay = 1f;
+		Find("Left").GetComponent<LeftButton>().delay = Find("Right").GetComponent<RightButton>().delay = 1f;
+		Run("press Accel", "press Brake", "press Left", "press NOS", "wait 0.5");
+		Assert.Equal((1f, true, -1f, true), (Controls.accelForward, Controls.handBrake, Controls.steer, Controls.shift));
+		Run("release Left", "press Right", "wait 0.5");
+		Assert.Equal(1f, Controls.steer);
 	}
 
 	[Fact]
