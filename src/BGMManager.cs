@@ -12,12 +12,12 @@ public class BGMManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {		
-		// Later copies leave instance unchanged but still persist across scenes.
+		// Only the first instance registers and survives scene loads; later copies go with their scene.
 		if (instance == null)
 		{
 			instance = this;
+			DontDestroyOnLoad(this);
 		}
-		DontDestroyOnLoad(this);
 	}
 
 	// Main Menu Methods
